@@ -144,9 +144,8 @@ namespace WeaponEd
 
             for (int i = 0; i < values.Length; i++)
             {
-                string val = values[i];
-                // Assumes the quotes sit at both ends, so spaces around a quoted argument leave
-                // part of a quote behind.
+                // Trimmed first, so a quoted argument loses just the quotes at both ends.
+                string val = values[i].Trim();
                 if (val.Contains("\""))
                 {
                     val = val.Substring(1, val.Length - 2);

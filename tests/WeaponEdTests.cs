@@ -18,6 +18,10 @@ namespace WeaponEd
                 new object[] { result.Weapon, result.Condition, result.Effect, result.Target, result.Minimumeffect, result.Maximumeffect, result.Spawnedweaponeffect });
             Assert.Equal("Hit:Damage on Enemy", result.ToString());
 
+            result.ParseAndLoad("AddWeaponResult(NewWeaponType, \"Miss\", \"Push\", \"Owner\", 5, 7.5, \"Spark\")");
+            Assert.Equal(new object[] { "Miss", "Push", "Owner", 5f, 7.5f, "Spark" },
+                new object[] { result.Condition, result.Effect, result.Target, result.Minimumeffect, result.Maximumeffect, result.Spawnedweaponeffect });
+
             Assert.Throws<IndexOutOfRangeException>(() => new WeaponResult().ParseAndLoad("AddWeaponResult(NewWeaponType,\"Hit\")"));
             Assert.Throws<ArgumentOutOfRangeException>(() => new WeaponResult().ParseAndLoad("AddWeaponResult(NewWeaponType,\"Hit\""));
         }
