@@ -185,9 +185,7 @@ namespace WeaponEd
         /// </summary>
         public override string ToString()
         {
-            string output = "";
-            output = output + Condition + ":" + Effect + " on " + Target;
-            return output;
+            return Condition + ":" + Effect + " on " + Target;
         }
     }
 }
